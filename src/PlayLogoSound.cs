@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayLogoSound : MonoBehaviour {
+
+	void OnAwake(){}
+}
