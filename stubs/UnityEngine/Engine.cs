@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the player loop, the part that the host drives. The host names a
 // builder for each scene and the first scene, sets the input that the next frame sees, and runs frames
-// of 0.02 s: physics, Start, the click's OnMouseUpAsButton, Update, due Invokes and coroutines, OnGUI.
+// of 0.02 s: Start, physics, the click's OnMouseUpAsButton, Update, due Invokes and coroutines, OnGUI.
 // A scene load takes effect at the end of the frame.
 using System;
 using System.Collections;
@@ -43,6 +43,8 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.time = ++frame * Time.deltaTime;
+            foreach (var behaviour in Live())
+                if (started.Add(behaviour)) Call(behaviour, "Start");
             foreach (var body in objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody2D>()))
             {
                 if (body == null || body.isKinematic) continue;
@@ -50,8 +52,6 @@ namespace UnityEngine
                 body.transform.position.x += body.velocity.x * Time.deltaTime;
                 body.transform.position.y += body.velocity.y * Time.deltaTime;
             }
-            foreach (var behaviour in Live())
-                if (started.Add(behaviour)) Call(behaviour, "Start");
             clicked?.SendMessage("OnMouseUpAsButton");
             foreach (var behaviour in Live()) Call(behaviour, "Update");
             var live = Live();
