@@ -17,6 +17,7 @@ public class Jobs
         var logo = Sprite("Logo");
         var alphas = new[] { "wait 0.5", "wait 0.6", "wait 0.7" }.Select(wait => { play.Run(wait); return logo.color.a; }).ToArray();
         Assert.True(0 < alphas[0] && alphas[0] < alphas[1] && alphas[2] < alphas[1], string.Join(" ", alphas));
+        Assert.InRange(Find("Fader").GetComponent<GUITexture>().color.a, 0.01f, 0.5f);
         Assert.DoesNotContain("scene Intro", play.Output);
         Assert.Contains("scene Intro", play.Run("wait 1"));
     }
@@ -34,6 +35,7 @@ public class Jobs
         var play = new Play();
         play.Run("wait 3", "click Start");
         Assert.Equal((15f, 0f), (X("MainGUI"), X("DifficultyGUI")));
+        Find("Back").SetActive(false);
         Assert.Contains("quit", play.Run("back"));
         Assert.Equal((0f, 15f), (X("MainGUI"), X("DifficultyGUI")));
         Assert.Contains("quit", new Play(editor: true).Run("wait 3", "back"));
@@ -86,10 +88,11 @@ public class Jobs
         var play = InGame();
         var output = play.Run("tap", "wait 1", "pass", "hit obstacle");
         Assert.Contains("vibrate\nsound death", output);
-        Assert.Equal(0.1f, Music.volume);
+        Assert.Equal((true, 0.1f), (Music.isPlaying, Music.volume));
         Assert.Equal(new Vector3(0, 0, -5), Find("GameOver").transform.position);
         Assert.Equal(new Vector3(2, 0.21f, 4), Find("Rocks1").transform.position);
-        play.Run("tap", "tap", "wait 0.02");
+        play.Run("tap", "tap", "wait 0.5");
+        Assert.InRange(X("Rocks1"), 1.9f, 2);
         Assert.Equal(new Vector3(-1, 0, 0), Find("Ship").transform.position);
         Assert.Equal("0", Sprite("ScoreU").sprite.name);
         Assert.Equal(2, Find("GetReady").transform.position.z);
@@ -100,7 +103,7 @@ public class Jobs
     public void TheHighScoreRisesIsStoredShownAndPosted()
     {
         var play = InGame();
-        Assert.Contains("score posted: LEADERBOARD_ID_TOP_SCORE 2", play.Crash(2));
+        Assert.Single(play.Crash(2).Split('\n'), line => line == "score posted: LEADERBOARD_ID_TOP_SCORE 2");
         play.Run("tap", "pass");
         Assert.Equal(2, PlayerPrefs.GetInt("player_highscore"));
         Assert.Equal(("1", "2"), (Sprite("ScoreU").sprite.name, Sprite("BestU").sprite.name));
@@ -130,7 +133,7 @@ public class Jobs
     {
         var play = new Play();
         play.Run("wait 3", "click Credits", "wait 0.5");
-        Assert.Equal(1, AchievementManager.researcher);
+        Assert.Equal((1, true), (AchievementManager.researcher, Music.isPlaying));
         Assert.True(Find("Floor").GetComponent<Renderer>().material.mainTextureOffset.x > 0);
         Assert.Contains("scene Intro", play.Run("click Back"));
         Assert.Contains("scene Intro", play.Run("click Credits", "back"));

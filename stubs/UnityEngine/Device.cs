@@ -26,7 +26,7 @@ namespace UnityEngine
     {
         public static bool isEditor { get; internal set; }
         public static RuntimePlatform platform => isEditor ? RuntimePlatform.LinuxEditor : RuntimePlatform.Android;
-        public static bool runInBackground = true;
+        public static bool runInBackground;
 
         public static void Quit()
         {
