@@ -54,10 +54,10 @@ public static class Host
                 else Touch(gap, "OnTriggerEnter2D", null);
                 break;
             case "show":
-                var names = words.Skip(1).ToList();
-                foreach (var name in names.Where(n => GameObject.Find(n) == null)) Console.WriteLine("no object " + name);
-                foreach (var shown in names.Count == 0 ? Engine.Objects.ToList() : names.Select(GameObject.Find).Where(o => o != null).ToList())
-                    Console.WriteLine(Show(shown));
+                foreach (var name in words.Skip(1))
+                    Console.WriteLine(GameObject.Find(name) is GameObject named ? Show(named) : "no object " + name);
+                if (words.Length == 1)
+                    foreach (var shown in Engine.Objects.ToList()) Console.WriteLine(Show(shown));
                 break;
             default:
                 Console.WriteLine("unknown command " + words[0]);
@@ -89,9 +89,10 @@ public static class Host
     {
         var p = o.transform.position;
         var line = $"{o.name}: active {o.activeSelf}, position ({N(p.x)}, {N(p.y)}, {N(p.z)})";
-        if (o.GetComponent<Renderer>() is SpriteRenderer sprite)
+        var renderer = o.GetComponent<Renderer>();
+        if (renderer is SpriteRenderer sprite)
             line += $", sprite {sprite.sprite?.name}, alpha {N(sprite.color.a)}, enabled {sprite.enabled}";
-        else if (o.GetComponent<Renderer>() is Renderer renderer)
+        else if (renderer != null)
             line += $", texture offset ({N(renderer.material.mainTextureOffset.x)}, {N(renderer.material.mainTextureOffset.y)})";
         if (o.GetComponent<AudioSource>() is AudioSource audio)
             line += $", playing {audio.isPlaying}, volume {N(audio.volume)}";
