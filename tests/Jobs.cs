@@ -113,9 +113,10 @@ public class Jobs
     public void ACrashReportsTheAchievementsThatWereReached()
     {
         var play = InGame();
-        Assert.DoesNotContain("PERSEVERANCE", play.Crash(0) + play.Crash(0));
-        Assert.Contains("achievement unlocked: ACHIEVEMENT_ID_PERSEVERANCE", play.Crash(0));
-        Assert.Equal(1, PlayerPrefs.GetInt("perseverance_flag"));
+        var output = play.Run("tap", "pass") + play.Crash(10);
+        Assert.Contains("achievement unlocked: ACHIEVEMENT_ID_CLOSE_CALL", output);
+        Assert.Contains("achievement unlocked: ACHIEVEMENT_ID_NOVICE", output);
+        Assert.Equal((1, 1), (PlayerPrefs.GetInt("closeCall_flag"), PlayerPrefs.GetInt("novice_flag")));
     }
 
     [Fact]

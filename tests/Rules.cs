@@ -28,6 +28,7 @@ public class Rules
         var play = InGame();
         Assert.DoesNotContain("PERSEVERANCE", play.Crash(3) + play.Crash(3) + play.Crash(4) + play.Crash(0) + play.Crash(0));
         Assert.Contains("PERSEVERANCE", play.Crash(1));
+        Assert.Equal(1, PlayerPrefs.GetInt("perseverance_flag"));
     }
 
     [Fact]
@@ -63,13 +64,13 @@ public class Rules
         Assert.Contains("LOW_RIDER", play.Run("tap", "hit upperBoundary", "wait 0.1", "hit ground"));
     }
 
-    [Theory, InlineData(false), InlineData(true)]
-    public void OnlyASignedInPlayerReportsAndStoresAchievements(bool editor)
+    [Fact]
+    public void SignedOutNothingIsCountedReportedOrStored()
     {
-        var play = InGame(editor);
+        var play = InGame(editor: true);
         var output = play.Run("tap", "pass") + play.Crash(10);
-        Assert.Equal(editor ? 0 : 1, AchievementManager.closeCall);
-        Assert.Equal(!editor, output.Contains("ReportProgress"));
-        Assert.Equal(editor ? 0 : 1, PlayerPrefs.GetInt("novice_flag"));
+        Assert.Equal(0, AchievementManager.closeCall);
+        Assert.DoesNotContain("ReportProgress", output);
+        Assert.Equal((0, 0), (PlayerPrefs.GetInt("closeCall_flag"), PlayerPrefs.GetInt("novice_flag")));
     }
 }
