@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class LoadSceneAfterTime : MonoBehaviour {
 
-	void OnAwake(){ Application.runInBackground = false; }
+	void Awake(){ Application.runInBackground = false; }
 
 	public float minimum;
 	public float maximum = 1f;

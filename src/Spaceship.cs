@@ -69,7 +69,7 @@ public class Spaceship : MonoBehaviour {
             //Make the spaceship kinematic (disable physics)
             GetComponent<Rigidbody2D>().isKinematic = true;
 
-            transform.localRotation = new Quaternion(0, 0, 0, 0);
+            transform.localRotation = Quaternion.identity;
 
         }
 
