@@ -26,7 +26,7 @@ public static class Host
             case "wait":
                 if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
                     Console.WriteLine("wait needs seconds");
-                else Frames(Math.Max(1, (int)Math.Round(seconds / Time.deltaTime)));
+                else Frames(Math.Max(1, Engine.Frames(seconds)));
                 break;
             case "tap":
                 Tap(null);

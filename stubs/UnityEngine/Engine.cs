@@ -78,13 +78,8 @@ namespace UnityEngine
             next = null;
             scene = name;
             builders[name]();
-            foreach (var o in objects.ToList()) Awake(o);
+            foreach (var o in objects.ToList()) o.SendMessage("Awake");
             Console.WriteLine("scene " + name);
-        }
-
-        internal static void Awake(GameObject o)
-        {
-            foreach (var behaviour in o.components.OfType<MonoBehaviour>().ToList()) Call(behaviour, "Awake");
         }
 
         // Calls a script's message; a message method may leave out its parameter.
@@ -95,7 +90,7 @@ namespace UnityEngine
                           found.GetParameters().Length == 0 ? null : new[] { value }, null);
         }
 
-        internal static int Frames(float seconds) => (int)Math.Round(seconds / Time.deltaTime);
+        public static int Frames(float seconds) => (int)Math.Round(seconds / Time.deltaTime);
 
         internal static void Schedule(MonoBehaviour owner, int frames, int repeat, Action run) =>
             timers.Add((owner, frame + frames, repeat, run));

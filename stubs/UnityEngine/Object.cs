@@ -19,7 +19,7 @@ namespace UnityEngine
             copy.components.Clear();
             copy.components.AddRange(source.components.Select(c => c.CopyFor(copy)));
             copy.transform = copy.GetComponent<Transform>();
-            Engine.Awake(copy);
+            copy.SendMessage("Awake");
             return copy;
         }
     }
