@@ -17,8 +17,8 @@ public class RotateCylinder : MonoBehaviour
 
         // For an aspect of 1.5, x and z scale to 18 and y to 13.5.
         float scaleX = Camera.main.aspect * 12;
-        float scaleZ = Camera.main.aspect * 9;
-        transform.localScale = new Vector3(scaleX, scaleZ, scaleX);
+        float scaleY = Camera.main.aspect * 9;
+        transform.localScale = new Vector3(scaleX, scaleY, scaleX);
     }
 
     // Update is called once per frame
