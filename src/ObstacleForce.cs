@@ -33,7 +33,7 @@ public class ObstacleForce : MonoBehaviour
     /// <summary>
     /// Random.Range(0, 3) on ints excludes 3, so one of these three heights is picked.
     /// </summary>
-    private float[] possibleHeigh = { 0.21f, -0.6f, 1.32f };
+    private float[] possibleHeights = { 0.21f, -0.6f, 1.32f };
 
     public Transform m_otherObstacleReference;
 
@@ -50,7 +50,7 @@ public class ObstacleForce : MonoBehaviour
         m_initialPosition = m_transform.position;
 
         // Pick the hole for the obstacles and align them
-        m_transform.position = new Vector3(m_transform.position.x, possibleHeigh[i], 4);
+        m_transform.position = new Vector3(m_transform.position.x, possibleHeights[i], 4);
 
         playerAlive = true;
     }
@@ -118,7 +118,7 @@ public class ObstacleForce : MonoBehaviour
     {
         // If the partner sits at x 1, this obstacle reappears at x 7, keeping a steady 6-unit
         // spacing.
-        m_transform.position = new Vector3(m_otherObstacleReference.position.x + 6f, possibleHeigh[UnityEngine.Random.Range(0, 3)], 4);
+        m_transform.position = new Vector3(m_otherObstacleReference.position.x + 6f, possibleHeights[UnityEngine.Random.Range(0, 3)], 4);
         locked = false;
     }
 
