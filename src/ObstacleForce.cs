@@ -67,7 +67,7 @@ public class ObstacleForce : MonoBehaviour
         }
         else
         {
-            GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         }
 
         if (playerAlive)
