@@ -44,16 +44,16 @@ public class CurrentScore : MonoBehaviour {
 
 	void initHighScore()
 	{
-		int diff = PlayerPrefs.GetInt ("player_highscore");
-		if (diff == 1) {
+		int savedHighScore = PlayerPrefs.GetInt ("player_highscore");
+		if (savedHighScore == 1) {
 			cU.tIndex = currentScore;
 			cT.tIndex = 0;
 			cC.tIndex = 0;
-		} else if (diff == 2) {
+		} else if (savedHighScore == 2) {
 			cT.tIndex = currentScore / 10;
 			cU.tIndex = currentScore - (cT.tIndex * 10);
 			cC.tIndex = 0;
-		} else if (diff == 3) {
+		} else if (savedHighScore == 3) {
 			cC.tIndex = currentScore / 100;
 			cT.tIndex = (currentScore - (cC.tIndex * 100)) / 10;
 			cU.tIndex = currentScore - (cC.tIndex * 100) - (cT.tIndex * 10);
