@@ -26,11 +26,11 @@ public class GameOver : MonoBehaviour
 	{
 		if( Spaceship.isAlive == true )
 		{
-			transform.position = new Vector3(deactivatedPos.x, deactivatedPos.y, deactivatedPos.z);
+			transform.position = deactivatedPos;
 		}
 		else
 		{
-			transform.position = new Vector3(activatedPos.x, activatedPos.y, activatedPos.z);
+			transform.position = activatedPos;
 
 			if ( Input.GetButtonUp("Fire1") )
 			{

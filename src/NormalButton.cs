@@ -26,13 +26,11 @@ public class NormalButton : MonoBehaviour {
 
 	void moveOutside( GameObject obj )
 	{
-		Vector3 pos = new Vector3(15.0f, obj.transform.position.y, 1.0f);
-		obj.transform.position = pos;
+		obj.transform.position = new Vector3(15.0f, obj.transform.position.y, 1.0f);
 	}
 
 	void moveInside( GameObject obj )
 	{
-		Vector3 pos = new Vector3(0.0f, obj.transform.position.y, 1.0f);
-		obj.transform.position = pos;
+		obj.transform.position = new Vector3(0.0f, obj.transform.position.y, 1.0f);
 	}
 }

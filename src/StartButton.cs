@@ -29,13 +29,11 @@ public class StartButton : MonoBehaviour {
     {
         // Only y is kept. x is set to 15 and z is reset to 1, so both panels end up at the same
         // depth.
-        Vector3 newTransform = new Vector3(15f, obj.transform.position.y, 1f);
-        obj.transform.position = newTransform;
+        obj.transform.position = new Vector3(15f, obj.transform.position.y, 1f);
     }
 
     void moveInside(GameObject obj)
     {
-        Vector3 newTransform = new Vector3(0f, obj.transform.position.y, 1f);
-        obj.transform.position = newTransform;
+        obj.transform.position = new Vector3(0f, obj.transform.position.y, 1f);
     }
 }
