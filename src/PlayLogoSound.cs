@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class PlayLogoSound : MonoBehaviour {
 
-	void OnAwake(){}
+	void Awake(){}
 }
